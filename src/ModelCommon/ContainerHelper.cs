@@ -1,0 +1,6 @@
+using Microsoft.Practices.Unity;
+
+public static class ContainerHelper
+{
+    public static IUnityContainer s_unityContainer;
+}
