@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using Microsoft.Practices.Composite.Logging;
-using Microsoft.Practices.Unity;
+using Unity;
 
 public static class ExceptionHelper
 {
