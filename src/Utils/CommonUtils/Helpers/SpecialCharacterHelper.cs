@@ -21,7 +21,7 @@ public static class SpecialCharacterHelper
         }
         if (!reverse)
         {
-            reverse = ConfigHelper.GetConfigHeper().SettingsSection.Settings.UseSuperscriptedCharacters == 0 ? true : false;
+            reverse = ConfigHelper.GetConfigHeper().SettingsSection.Settings.UseSuperscriptedCharacters == 0;
         }
 
         if (reverse)
@@ -74,7 +74,7 @@ public static class SpecialCharacterHelper
         }
         if (!reverse)
         {
-            reverse = ConfigHelper.GetConfigHeper().SettingsSection.Settings.UseSuperscriptedCharacters == 0 ? true : false;
+            reverse = ConfigHelper.GetConfigHeper().SettingsSection.Settings.UseSuperscriptedCharacters == 0;
         }
         if (reverse)
         {
