@@ -1,5 +1,3 @@
-using Microsoft.Win32;
-
 namespace BelneLia.EDR
 {
      class EDRVersionInfo

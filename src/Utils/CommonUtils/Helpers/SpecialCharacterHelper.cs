@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Microsoft.Win32.SafeHandles;
 using Microsoft.Win32;
 using BelneLia.EDR.Components.Configuration;
 
